@@ -8,6 +8,9 @@ using Xunit;
 
 /// <summary>Drives the start as a player does: commands in, what it printed out.</summary>
 static class Game {
+	/// <summary>Three crashes, far enough apart, after three frames of Q.</summary>
+	public const string ThreeCrashes = "key Q 3\nhit Untagged\nwait 50\nhit Untagged\nwait 50\nhit Untagged\n";
+
 	public static string Play(string commands)
 	{
 		StringWriter output = new StringWriter();

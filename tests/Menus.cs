@@ -46,7 +46,7 @@ public class Menus {
 	[Fact]
 	public void GameOverShowsTheScoresAndLeadsBackOrAgain()
 	{
-		string crashes = "key Q 3\nhit Untagged\nwait 50\nhit Untagged\nwait 50\nhit Untagged\nwait 1\n";
+		string crashes = Game.ThreeCrashes + "wait 1\n";
 		string over = Game.Screen(Game.Fly(crashes));
 		Assert.StartsWith("level MenuGAMEOVER", over);
 		Assert.Contains("\"Your Score: 26\"", over);
