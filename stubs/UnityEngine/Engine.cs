@@ -99,9 +99,6 @@ namespace UnityEngine {
 			}
 			foreach (MonoBehaviour b in live) {
 				b.destroyed = true;
-				if (b.audio != null) {
-					b.audio.Stop();
-				}
 			}
 			loadedLevelName = pending;
 			pending = null;
