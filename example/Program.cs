@@ -33,7 +33,7 @@ public static class Program {
 		Print();
 		string line;
 		while (!Application.quitting && (line = input.ReadLine()) != null) {
-			if (Do(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), line)) {
+			if (Do(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))) {
 				Print();
 			} else {
 				Console.WriteLine("can't read: " + line);
@@ -62,7 +62,7 @@ public static class Program {
 		return new T { name = name };
 	}
 
-	static bool Do(string[] words, string line)
+	static bool Do(string[] words)
 	{
 		float x, y;
 		int n;
@@ -80,7 +80,8 @@ public static class Program {
 			}
 			Input.held.Add(key);
 			Frames(n);
-			return Input.held.Remove(key);
+			Input.held.Remove(key);
+			return true;
 		case "axis 3":
 			if (Array.IndexOf(axes, words[1]) < 0 || !float.TryParse(words[2], out x)) {
 				return false;
@@ -101,8 +102,8 @@ public static class Program {
 			}
 			return true;
 		}
-		string level = line.Trim().Length > 6 ? line.Trim().Substring(6) : "";
-		if (words.Length < 2 || words[0] != "level" || !Application.levels.ContainsKey(level)) {
+		string level = words.Length < 2 ? "" : string.Join(" ", words, 1, words.Length - 1);
+		if (level == "" || words[0] != "level" || !Application.levels.ContainsKey(level)) {
 			return false;
 		}
 		Application.LoadLevel(level);

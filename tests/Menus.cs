@@ -60,8 +60,8 @@ public class Menus {
 	[Fact]
 	public void UnreadableLinesAreSaidAndTheRunGoesOn()
 	{
-		string output = Game.Play("jump\nkey Space 2\nhit COCO\nlevel Nowhere\nclick 540 300");
-		Assert.Contains("can't read: jump\ncan't read: key Space 2\ncan't read: hit COCO\ncan't read: level Nowhere\n", output);
+		string output = Game.Play("jump\n\nkey Space 2\nhit COCO\nlevel Nowhere\nclick 540 300");
+		Assert.Contains("can't read: jump\ncan't read: \ncan't read: key Space 2\ncan't read: hit COCO\ncan't read: level Nowhere\n", output);
 		Assert.StartsWith("level MenuINFO", Game.Screen(output));
 	}
 }
