@@ -71,13 +71,15 @@ public class Flight {
 		Assert.Equal(plainTime + time, PlayerPrefs.GetFloat("TIMELEFT"), 2);
 	}
 
-	[Fact]
-	public void SlowTakesAThirdOfTheSpeedAndBad3AddsOne()
+	[Theory]
+	[InlineData("SLOW", 2f / 3)]
+	[InlineData("BAD3", 4f / 3)]
+	public void SlowTakesAThirdOfTheSpeedAndBad3AddsOne(string tag, float share)
 	{
-		Game.Fly("hit SLOW");
-		Assert.Equal(25f * 2 / 3 + 0.01f, PlayerPrefs.GetFloat("MoveSpeed"), 3);
-		Game.Fly("hit BAD3");
-		Assert.Equal(25f * 4 / 3 + 0.01f, PlayerPrefs.GetFloat("MoveSpeed"), 3);
+		Game.Fly("hit " + tag);
+		Assert.Equal(25 * share + 0.01f, PlayerPrefs.GetFloat("MoveSpeed"), 3);
+		Game.Fly("hit " + tag + "\nwait 31");
+		Assert.Equal((int)System.Math.Round(500 + 31f / 60 * (25 * share + 0.32f)), PlayerPrefs.GetInt("Puntuacion"));
 	}
 
 	[Fact]
