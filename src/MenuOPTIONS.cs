@@ -27,8 +27,8 @@ public class MenuOPTIONS : MonoBehaviour {
 		GUI.Box(new Rect (105,300,140,140),"","Musica");
 		// HorizontalSlider returns the dragged value, in the range 0 to 10; assigning it back to
 		// the field is what keeps the thumb where it was moved.
-		audio = GUI.HorizontalSlider(new Rect(300, 375, 700, 30),audio, 0.0f, 10.0f);
-		musica = GUI.HorizontalSlider(new Rect(300, 225, 700, 30),musica, 0.0f, 10.0f);
+		audio = GUI.HorizontalSlider(new Rect(300, 225, 700, 30),audio, 0.0f, 10.0f);
+		musica = GUI.HorizontalSlider(new Rect(300, 375, 700, 30),musica, 0.0f, 10.0f);
 		
 		
 		GUI.EndGroup();

@@ -107,6 +107,7 @@ public class TESTMOVE : MonoBehaviour
 		// stored as 38.
 		MaxRecord = PlayerPrefs.GetInt("Record");
 		if (moveSpeed > PartialRecord) {
+			PartialRecord = moveSpeed;
 			PlayerPrefs.SetInt ("PartialRecord", Mathf.RoundToInt (moveSpeed));
 		}
 		if (moveSpeed > MaxRecord) {
@@ -539,6 +540,8 @@ public class TESTMOVE : MonoBehaviour
 			
 			if (TimeLeft<=0)
 			{
+				// The bonus carries the restart, as TimeLeft is worked out again from the clock.
+				TimeBonus += TotalTime - TimeLeft;
 				TimeLeft = TotalTime;
 				LostLife();
 			}

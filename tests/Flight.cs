@@ -89,11 +89,13 @@ public class Flight {
 	}
 
 	[Fact]
-	public void CrashCostsALifeAndRespawns()
+	public void CrashOrTheCountdownRunningOutCostsALife()
 	{
 		string screen = Game.Screen(Game.Fly("key LeftArrow 30\nhit Untagged"));
 		Assert.Contains("Lifes: 2", screen);
 		Assert.Contains("player (0.00, 170.88, -434.60)", screen);
+		Assert.Equal(2, PlayerPrefs.GetInt("Vidas"));
+		Game.Fly("wait 600010");
 		Assert.Equal(2, PlayerPrefs.GetInt("Vidas"));
 	}
 

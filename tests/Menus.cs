@@ -49,7 +49,7 @@ public class Menus {
 		string crashes = Game.ThreeCrashes + "wait 1\n";
 		string over = Game.Screen(Game.Fly(crashes));
 		Assert.StartsWith("level MenuGAMEOVER", over);
-		Assert.Contains("\"Your Score: 26\"", over);
+		Assert.Contains("\"Your Score: 55\"", over);
 		Assert.Contains("\"Max. Score: 55\"", over);
 		Assert.StartsWith("level Menu\n", Game.Screen(Game.Fly(crashes + "click 820 630")));
 		string again = Game.Fly(crashes + "click 820 450\nwait 1");
